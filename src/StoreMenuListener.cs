@@ -176,7 +176,7 @@ public class StoreMenuListener : MonoBehaviour {
 			}
 		}
 
-		IOS_StoreKitManagerScript.itemPurchaseCompleteEvent-=new IOS_StoreKitManagerScript.PurchaseCompleteEvent(inappPurcahseComplete);
+		GameBillingManager.itemPurchaseCompleteEvent-=new GameBillingManager.SuccessfullPurchaseEvent(inappPurcahseComplete);
 	}
 
 	void restoreSuccessfull(string itemsID){

@@ -1,0 +1,6 @@
+public class AdConstants {
+
+	public enum States {OnMainMenu}
+
+	public static States currentState;
+}
