@@ -6,7 +6,7 @@ public class StoreMenuListener : MonoBehaviour {
 
 	public GameObject menuItemsWidget;
 
-	int coinsToPurcahse;
+	int coinsToPurchase;
 
 	// Use this for initialization
 	void Awake () {
@@ -101,25 +101,25 @@ public class StoreMenuListener : MonoBehaviour {
 
 	public void Coins100ButtonClicked(){
 		Debug.Log("inapp   1 ");
-		initiateInappPurcahse(GameBillingManager.COINS_100_ID);
+		initiateInappPurchase(GameBillingManager.COINS_100_ID);
 	}
 
 	public void Coins300ButtonClicked(){
 
-		initiateInappPurcahse(GameBillingManager.COINS_300_ID);
+		initiateInappPurchase(GameBillingManager.COINS_300_ID);
 
 	}
 
 	public void Coins500ButtonClicked(){
-		initiateInappPurcahse(GameBillingManager.COINS_500_ID);
+		initiateInappPurchase(GameBillingManager.COINS_500_ID);
 	}
 
 	public void RemoveAdsButtonClicked(){
-		initiateInappPurcahse(GameBillingManager.REMOVE_ADS_ID);
+		initiateInappPurchase(GameBillingManager.REMOVE_ADS_ID);
 	}
 
 	public void UnlimitedEnergyButtonClicked(){
-		initiateInappPurcahse(GameBillingManager.UNLIMITED_ENERGY_ID);
+		initiateInappPurchase(GameBillingManager.UNLIMITED_ENERGY_ID);
 	}
 
 	public void restorePurchasesButtonClicked(){
@@ -129,9 +129,9 @@ public class StoreMenuListener : MonoBehaviour {
 
 	}
 
-	void initiateInappPurcahse(string inAppKey){
+	void initiateInappPurchase(string inAppKey){
 		Debug.Log ("inapp   2 ");
-		GameBillingManager.itemPurchaseCompleteEvent += new GameBillingManager.SuccessfullPurchaseEvent(inappPurcahseComplete);
+		GameBillingManager.itemPurchaseCompleteEvent += new GameBillingManager.SuccessfullPurchaseEvent(inappPurchaseComplete);
 		GameBillingManager.purchase(inAppKey);
 	}
 
@@ -144,7 +144,7 @@ public class StoreMenuListener : MonoBehaviour {
 
 	}
 
-	public void inappPurcahseComplete(string inappKey){
+	public void inappPurchaseComplete(string inappKey){
 		Debug.Log ("insapp 3 " +inappKey);
 
 		if(inappKey == string.Empty){
@@ -176,7 +176,7 @@ public class StoreMenuListener : MonoBehaviour {
 			}
 		}
 
-		GameBillingManager.itemPurchaseCompleteEvent-=new GameBillingManager.SuccessfullPurchaseEvent(inappPurcahseComplete);
+		GameBillingManager.itemPurchaseCompleteEvent-=new GameBillingManager.SuccessfullPurchaseEvent(inappPurchaseComplete);
 	}
 
 	void restoreSuccessfull(string itemsID){
@@ -195,9 +195,9 @@ public class StoreMenuListener : MonoBehaviour {
 	void OnDestroy()
 	{
 		IOS_StoreKitManagerScript.itemRestoreSuccessfullEvent-=new IOS_StoreKitManagerScript.SuccessfullRestoreEvent(restoreSuccessfull);
-		IOS_StoreKitManagerScript.itemPurchaseCompleteEvent-=new IOS_StoreKitManagerScript.PurchaseCompleteEvent(inappPurcahseComplete);
+		IOS_StoreKitManagerScript.itemPurchaseCompleteEvent-=new IOS_StoreKitManagerScript.PurchaseCompleteEvent(inappPurchaseComplete);
 
-		GameBillingManager.itemPurchaseCompleteEvent-=new GameBillingManager.SuccessfullPurchaseEvent(inappPurcahseComplete);
+		GameBillingManager.itemPurchaseCompleteEvent-=new GameBillingManager.SuccessfullPurchaseEvent(inappPurchaseComplete);
 		GameBillingManager.itemRestoreSuccessfullEvent-=new GameBillingManager.SuccessfullRestoreEvent(restoreSuccessfull);
 	}
 }
